@@ -201,6 +201,8 @@ namespace S1Plot {
             main.SubState = 2;
             ffile.ReDrawFileSele(index, main);
             ffile.ChangeFile(index);
+            // Mono does not repaint a row header when its style changes.
+            ffile.Invalidate(true);
             RefreshPlot();
         }
 
@@ -544,6 +546,7 @@ namespace S1Plot {
             if (files) {
                 for (int i = 0; i < uplot.Count; i++) ffile.ReDrawFileSele(i, uplot[i]);
                 ffile.ChangeFile(uplot.IndexOf(main));
+                ffile.Invalidate(true);
             }
             RefreshPlot();
             return true;
