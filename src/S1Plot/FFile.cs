@@ -340,8 +340,18 @@ namespace S1Plot {
         private void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
             // ユーザーがセルの値を変更したか判断
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0) {
-                // Each branch returns after forwarding its change. Depth has no branch here,
-                // because its value reaches the root through CellParsing or the menu handler.
+                // Each branch returns after forwarding its change. Depth reaches the root through
+                // CellParsing or the menu handler; Mono raises no CellParsing, so a Depth value that
+                // the root does not hold yet is parsed here the same way.
+                if (dataGridView1.Columns[e.ColumnIndex].Name == "Depth") {
+                    string text = Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+                    if (text != froot.Get_SubAlph(e.RowIndex).ToString()) {
+                        var parsing = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, text, typeof(int), dataGridView1.DefaultCellStyle);
+                        dataGridView2_CellParsing(sender, parsing);
+                        dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = parsing.Value;
+                    }
+                    return;
+                }
                 if(dataGridView1.Columns[e.ColumnIndex].Name == "Sub") {
                     // combboxの値が取得できる
                     object newcheck = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
