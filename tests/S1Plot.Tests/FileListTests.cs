@@ -138,6 +138,10 @@ namespace S1Plot.Tests {
                 Assert.Equal(30, e.Value);
             }
             Assert.Equal(30, f.Get_SubAlph(0));
+            g.Rows[0].Cells["Depth"].Value = "40";
+            g.Rows[0].Cells["Depth"].Value = "abc";
+            Assert.Equal(40, f.Get_SubAlph(0));
+            Assert.Equal(40, g.Rows[0].Cells["Depth"].Value);
             foreach (string text in new[] { "70", "101", "-1", "abc", null }) {
                 Answer(text);
                 Menu(f, 0, "colorDepthCToolStripMenuItem_Click");
