@@ -379,6 +379,31 @@ namespace S1Plot {
             }
         }
 
+        /* Mono はコンボで選んだ項目そのものを値に変換しようとして DataError にする。一覧を開いて選んだ項目の Value を値にする */
+        private bool comboDropped;
+
+        private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
+            comboDropped = false;
+            if (e.Control is ComboBox combo) {
+                combo.DropDown -= combo_DropDown;
+                combo.DropDown += combo_DropDown;
+            }
+        }
+
+        private void combo_DropDown(object sender, EventArgs e) { comboDropped = true; }
+
+        private void dataGridView1_DataError(object sender, DataGridViewDataErrorEventArgs e) {
+            // Before the list was opened the error comes from the editor's own first selection,
+            // which is not the user's choice.
+            var column = dataGridView1.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            object item = (dataGridView1.EditingControl as ComboBox)?.SelectedItem;
+            if (column != null && item != null && comboDropped) {
+                comboDropped = false;
+                dataGridView1.CancelEdit();
+                dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = item.GetType().GetProperty(column.ValueMember).GetValue(item, null);
+            }
+        }
+
         /* Cellを色を変える透明度を取得する */
         private void dataGridView2_CellParsing(object sender, DataGridViewCellParsingEventArgs e) {
             // A Depth entry is accepted only if it is an integer from 0 to 100 inclusive. Anything
