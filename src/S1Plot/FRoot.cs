@@ -131,7 +131,7 @@ namespace S1Plot {
                 if (trnsFile) {
                     foreach (USignal s in p.Signals) {
                         USignal o = prev.Signals.FirstOrDefault(q => q.Formula == null && q.MName == s.MName);
-                        if (o != null) CopySettings(o, s, true);
+                        if (o != null) CopySettings(o, s);
                     }
                 }
                 if (trnsCalc) {
@@ -150,8 +150,8 @@ namespace S1Plot {
             return true;
         }
 
-        static void CopySettings(USignal from, USignal to, bool withName) {
-            if (withName) to.Name = from.Name;
+        static void CopySettings(USignal from, USignal to) {
+            to.Name = from.Name;
             to.Zero = from.Zero;
             to.Divi = from.Divi;
             to.Color = from.Color;
@@ -580,7 +580,12 @@ namespace S1Plot {
                     || !bool.TryParse(c[6], out bool visible)) return false;
                 sets.Add(() => {
                     foreach (USignal s in main.Signals.Where(q => q.MName == c[0])) {
-                        CopySettings(new USignal(s.Name, 0) { Zero = zero, Divi = divi, Color = Color.FromArgb(unchecked((int)argb)), Width = width, Style = style, Visible = visible }, s, false);
+                        s.Zero = zero;
+                        s.Divi = divi;
+                        s.Color = Color.FromArgb(unchecked((int)argb));
+                        s.Width = width;
+                        s.Style = style;
+                        s.Visible = visible;
                     }
                 });
             }
