@@ -131,7 +131,14 @@ namespace S1Plot {
                 if (trnsFile) {
                     foreach (USignal s in p.Signals) {
                         USignal o = prev.Signals.FirstOrDefault(q => q.Formula == null && q.MName == s.MName);
-                        if (o != null) CopySettings(o, s);
+                        if (o == null) continue;
+                        s.Name = o.Name;
+                        s.Zero = o.Zero;
+                        s.Divi = o.Divi;
+                        s.Color = o.Color;
+                        s.Width = o.Width;
+                        s.Style = o.Style;
+                        s.Visible = o.Visible;
                     }
                 }
                 if (trnsCalc) {
@@ -150,15 +157,6 @@ namespace S1Plot {
             return true;
         }
 
-        static void CopySettings(USignal from, USignal to) {
-            to.Name = from.Name;
-            to.Zero = from.Zero;
-            to.Divi = from.Divi;
-            to.Color = from.Color;
-            to.Width = from.Width;
-            to.Style = from.Style;
-            to.Visible = from.Visible;
-        }
 
         /* 計算線を追加する */
         static bool AddCalc(UPlot p, string text) {
@@ -445,6 +443,9 @@ namespace S1Plot {
             return true;
         }
 
+        /* 色の成分は 0～255 */
+        static bool Parts(params int[] v) { return v.All(p => p >= 0 && p <= 255); }
+
         public double MGet_Zero(int i) { return Sig(i)?.Zero ?? double.NaN; }
         public double MGet_Zero(string name) { return MGet_Zero(MGet_Index(name)); }
         public bool MSet_Zero(int i, double d) { return SetSig(i, true, s => s.Zero = d); }
@@ -456,7 +457,7 @@ namespace S1Plot {
         public Color MGet_Color(int i) { return Sig(i)?.Color ?? Color.Empty; }
         public Color MGet_Color(string name) { return MGet_Color(MGet_Index(name)); }
         public bool MSet_Color(int i, int A, int R, int G, int B) {
-            return new[] { A, R, G, B }.All(v => v >= 0 && v <= 255) && MSet_Color(i, Color.FromArgb(A, R, G, B));
+            return Parts(A, R, G, B) && MSet_Color(i, Color.FromArgb(A, R, G, B));
         }
         public bool MSet_Color(string name, int A, int R, int G, int B) { return MSet_Color(MGet_Index(name), A, R, G, B); }
         public bool MSet_Color(int i, Color c) { return SetSig(i, true, s => s.Color = c); }
@@ -761,7 +762,7 @@ namespace S1Plot {
         public Color MGet_SBarColor(int i) { return Bar(i)?.Color ?? Color.Empty; }
         public bool MSet_SBarColor(int i, Color c) { return Set(Bar(i) != null, () => Bar(i).Color = c); }
         public bool MSet_SBarColor(int i, int A, int R, int G, int B) {
-            return new[] { A, R, G, B }.All(v => v >= 0 && v <= 255) && MSet_SBarColor(i, Color.FromArgb(A, R, G, B));
+            return Parts(A, R, G, B) && MSet_SBarColor(i, Color.FromArgb(A, R, G, B));
         }
         public bool MSet_SBarColor(int i, uint ui) { return MSet_SBarColor(i, Color.FromArgb(unchecked((int)ui))); }
     }
