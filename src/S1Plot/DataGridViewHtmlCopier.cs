@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Text;
 using System.Net;
@@ -54,8 +55,9 @@ namespace S1Plot
             // Add data rows
             foreach (DataGridViewRow row in dgv.Rows)
             {
-                // Skips the blank row for adding new entries so it is not pasted as an empty line.
-                if (!row.IsNewRow)
+                // Skips the blank row for adding new entries so it is not pasted as an empty line,
+                // and, when only the selection is copied, every row without a selected cell.
+                if (!row.IsNewRow && (!copyOnlySelected || row.Cells.Cast<DataGridViewCell>().Any(c => c.Selected)))
                 {
                     html.AppendLine("  <tr>");
 
@@ -93,7 +95,7 @@ namespace S1Plot
             DataObject clipboardData = new DataObject();
             clipboardData.SetData(DataFormats.Html, GenerateHtmlClipboardData(html.ToString()));
             // The plain-text form comes from the grid's own copy, so it follows the current
-            // selection and may differ from the HTML, which always holds every row.
+            // selection and may differ from the HTML unless only the selected rows are copied.
             clipboardData.SetData(DataFormats.Text, dgv.GetClipboardContent()?.GetText() ?? "");
 
             // Set the clipboard content

@@ -57,6 +57,14 @@ namespace S1Plot.Tests {
                 Assert.Contains("background-color:#FFFF00", fragment);
                 Assert.Equal(3, Regex.Matches(fragment, "<tr>").Count);
                 Assert.Contains("波形データ", Clipboard.GetText());
+
+                g.ClearSelection();
+                g.Rows[1].Cells[0].Selected = true;
+                S1Plot.DataGridViewHtmlCopier.CopyToClipboardWithFormatting(g, true);
+                html = (string)Clipboard.GetData(DataFormats.Html);
+                Assert.Equal(2, Regex.Matches(html, "<tr>").Count);
+                Assert.DoesNotContain(System.Net.WebUtility.HtmlEncode("波形データ"), html);
+                Assert.DoesNotContain("波形データ", Clipboard.GetText());
             }
         });
     }
