@@ -143,7 +143,7 @@ namespace S1Plot {
         }
 
         /* Cellのクリック位置から行と列の情報の取得 */
-        private void dataGridView2_MouseDown(object sender, MouseEventArgs e) {
+        private void dataGridView1_MouseDown(object sender, MouseEventArgs e) {
             var hti = dataGridView1.HitTest(e.X, e.Y);
             rowIndexFromMouseDown = hti.RowIndex;
             // A drag can start only from a row header on an existing row. Presses anywhere else
@@ -160,7 +160,7 @@ namespace S1Plot {
         }
 
         /* Cellの範囲外にDragを実行した時の処理 */
-        private void dataGridView2_MouseMove(object sender, MouseEventArgs e) {
+        private void dataGridView1_MouseMove(object sender, MouseEventArgs e) {
             // Empty means the press was not on a row header. The left button must still be held,
             // and the pointer must have moved outside the box.
             if ((e.Button & MouseButtons.Left) == MouseButtons.Left && dragBoxFromMouseDown != System.Drawing.Rectangle.Empty &&!dragBoxFromMouseDown.Contains(e.X, e.Y)) {
@@ -170,7 +170,7 @@ namespace S1Plot {
         }
         
         /* Dragし地点の判定 */
-        private void dataGridView2_DragOver(object sender, DragEventArgs e) {
+        private void dataGridView1_DragOver(object sender, DragEventArgs e) {
             // A row being dragged within the grid is a move, and files dropped from outside are a
             // copy. Anything else is refused, so DragDrop receives only these two kinds of data.
             if (e.Data.GetDataPresent(typeof(DataGridViewRow))) {
@@ -183,7 +183,7 @@ namespace S1Plot {
         }
 
         /* Drag & Drop終了後の処理 */
-        private void dataGridView2_DragDrop(object sender, DragEventArgs e) {
+        private void dataGridView1_DragDrop(object sender, DragEventArgs e) {
             if (e.Data.GetDataPresent(typeof(DataGridViewRow))) {
                 System.Drawing.Point p = dataGridView1.PointToClient(new System.Drawing.Point(e.X, e.Y));
                 var hitTest = dataGridView1.HitTest(p.X, p.Y);
@@ -224,7 +224,7 @@ namespace S1Plot {
         }
 
         /* マウスクリックを行った時にその行のFileを選択するようにする */
-        private void dataGridView2_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
             // 行以外の列のダブルクリック時に反応
             if(e.RowIndex >= 0 && e.ColumnIndex < 1) {
                 // A double-click on the file-name column or on the row header (column -1) makes
@@ -235,7 +235,7 @@ namespace S1Plot {
         }
         
         /* 右クリックが行われたFileの行を取得 or コンテキストメニューの表示関数を渡す */
-        private void dataGridView2_MouseUp(object sender, MouseEventArgs e) {
+        private void dataGridView1_MouseUp(object sender, MouseEventArgs e) {
             var hti = dataGridView1.HitTest(e.X, e.Y);
             // 右クリックか調べる
             if (e.Button == MouseButtons.Right && hti.RowIndex >= 0) {
@@ -324,7 +324,7 @@ namespace S1Plot {
         }
 
         /* File以外の入力欄のValueが変わったが分かる関数（コンボボックスはFalseの時は更新がされても反映されないのを修正する関数） */
-        private void dataGridView2_CurrentCellDirtyStateChanged(object sender, EventArgs e) {
+        private void dataGridView1_CurrentCellDirtyStateChanged(object sender, EventArgs e) {
             // Combo-box and check-box edits are committed as soon as they become dirty. Without
             // this, CellValueChanged would fire only after the cell loses focus, and the plot
             // would not follow the user's choice straight away.
@@ -337,7 +337,7 @@ namespace S1Plot {
         }
 
         /* 列の表示変更の一部の処理は入力値の取得は渡す関数 */
-        private void dataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
+        private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
             // ユーザーがセルの値を変更したか判断
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0) {
                 // Each branch returns after forwarding its change. Depth reaches the root through
@@ -347,7 +347,7 @@ namespace S1Plot {
                     string text = Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                     if (text != froot.Get_SubAlph(e.RowIndex).ToString()) {
                         var parsing = new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, text, typeof(int), dataGridView1.DefaultCellStyle);
-                        dataGridView2_CellParsing(sender, parsing);
+                        dataGridView1_CellParsing(sender, parsing);
                         dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = parsing.Value;
                     }
                     return;
@@ -405,7 +405,7 @@ namespace S1Plot {
         }
 
         /* Cellを色を変える透明度を取得する */
-        private void dataGridView2_CellParsing(object sender, DataGridViewCellParsingEventArgs e) {
+        private void dataGridView1_CellParsing(object sender, DataGridViewCellParsingEventArgs e) {
             // A Depth entry is accepted only if it is an integer from 0 to 100 inclusive. Anything
             // else is replaced with the value the root already holds, so the cell never keeps a
             // rejected entry.
@@ -434,7 +434,7 @@ namespace S1Plot {
         }
 
         /* 並べ替えの後に行番号を振り直し、新しい並び順を渡す */
-        private void dataGridView2_Sorted(object sender, EventArgs e) {
+        private void dataGridView1_Sorted(object sender, EventArgs e) {
             if (this.dataGridView1.Rows.Count > 0) {
                 List<int> order = new System.Collections.Generic.List<int>();
                 int j = 1;

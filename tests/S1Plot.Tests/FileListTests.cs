@@ -52,7 +52,7 @@ namespace S1Plot.Tests {
             string dir = Dir();
             FRoot f = Root(dir);
             f.dockPanel1_DragDrop(f.dockPanel1, Drop(Csv(dir, "a.csv", A)));
-            Call(FileList(f), "dataGridView2_DragDrop", Grid(f), Drop(Csv(dir, "b.csv", B)));
+            Call(FileList(f), "dataGridView1_DragDrop", Grid(f), Drop(Csv(dir, "b.csv", B)));
             Assert.Equal(new[] { "a.csv", "b.csv" }, f.uplot.Select(p => p.Name));
             Assert.Equal(new[] { 1, 2 }, f.uplot.Select(p => p.SubState));
             Assert.Equal("a.csv", Grid(f).Rows[0].Cells["Fname"].Value);
@@ -67,7 +67,7 @@ namespace S1Plot.Tests {
         [Fact]
         public void DoubleClickRow_MakesThatFileCurrent() => Run(() => {
             FRoot f = Root(Dir(), A, B);
-            Call(FileList(f), "dataGridView2_CellDoubleClick", Grid(f), new DataGridViewCellEventArgs(0, 0));
+            Call(FileList(f), "dataGridView1_CellDoubleClick", Grid(f), new DataGridViewCellEventArgs(0, 0));
             Assert.Equal(new[] { 2, 1 }, f.uplot.Select(p => p.SubState));
             Assert.Equal(0, f.MGet_FileNo());
             Assert.Equal(Color.OrangeRed, Grid(f).Rows[0].HeaderCell.Style.BackColor);
@@ -134,7 +134,7 @@ namespace S1Plot.Tests {
             Assert.Equal(8, f.uplot[0].SubWidth);
             foreach (string text in new[] { "30", "101", "-1", "abc" }) {
                 var e = new DataGridViewCellParsingEventArgs(0, g.Columns["Depth"].Index, text, typeof(string), g.DefaultCellStyle);
-                Call(FileList(f), "dataGridView2_CellParsing", g, e);
+                Call(FileList(f), "dataGridView1_CellParsing", g, e);
                 Assert.Equal(30, e.Value);
             }
             Assert.Equal(30, f.Get_SubAlph(0));
@@ -161,7 +161,7 @@ namespace S1Plot.Tests {
             Point p = g.PointToScreen(new Point(r.X + 30, r.Y + r.Height / 2));
             var data = new DataObject();
             data.SetData(typeof(DataGridViewRow), g.Rows[0]);
-            Call(FileList(f), "dataGridView2_DragDrop", g, new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Call(FileList(f), "dataGridView1_DragDrop", g, new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
             Assert.Equal(new[] { "f1.csv", "f2.csv", "f0.csv" }, f.uplot.Select(x => x.Name));
             Assert.Equal(f.uplot.Select(x => x.Name), g.Rows.Cast<DataGridViewRow>().Select(x => x.Cells["Fname"].Value));
             g.Sort(g.Columns["Fname"], System.ComponentModel.ListSortDirection.Ascending);
