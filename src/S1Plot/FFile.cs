@@ -29,26 +29,26 @@ namespace S1Plot {
             // 行数の表示を右寄せにする
             this.dataGridView1.RowHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             // 細線の変更
-            DataGridViewComboBoxColumn col_0 = (DataGridViewComboBoxColumn)this.dataGridView1.Columns["Width"];
-            col_0.DisplayMember = "Display";
-            col_0.ValueMember = "Value";
+            DataGridViewComboBoxColumn widthColumn = (DataGridViewComboBoxColumn)this.dataGridView1.Columns["Width"];
+            widthColumn.DisplayMember = "Display";
+            widthColumn.ValueMember = "Value";
             // Value 0 (Def) is kept apart from the widths 1 to 8, so a row can keep its default
             // width.
-            col_0.DataSource = new[] { new { Display = "Def", Value = 0 }, new { Display = "1", Value = 1 }, new { Display = "2", Value = 2 }, new { Display = "3", Value = 3 }, new { Display = "4", Value = 4 }, new { Display = "5", Value = 5 }, new { Display = "6", Value = 6 }, new { Display = "7", Value = 7 }, new { Display = "8", Value = 8 } };
+            widthColumn.DataSource = new[] { new { Display = "Def", Value = 0 }, new { Display = "1", Value = 1 }, new { Display = "2", Value = 2 }, new { Display = "3", Value = 3 }, new { Display = "4", Value = 4 }, new { Display = "5", Value = 5 }, new { Display = "6", Value = 6 }, new { Display = "7", Value = 7 }, new { Display = "8", Value = 8 } };
             // 線後端の変更
-            DataGridViewComboBoxColumn col_1 = (DataGridViewComboBoxColumn)this.dataGridView1.Columns["Style"];
-            col_1.DisplayMember = "Display";
-            col_1.ValueMember = "Value";
+            DataGridViewComboBoxColumn styleColumn = (DataGridViewComboBoxColumn)this.dataGridView1.Columns["Style"];
+            styleColumn.DisplayMember = "Display";
+            styleColumn.ValueMember = "Value";
             // Style values run from 0 (Def) to 4 (Dot). The menu handlers below write these same
             // ints.
-            col_1.DataSource = new[] { new { Display = "Def", Value = 0 }, new { Display = "Solid", Value = 1 }, new { Display = "Dash", Value = 2 }, new { Display = "Ldash", Value = 3 }, new { Display = "Dot", Value = 4 } };
+            styleColumn.DataSource = new[] { new { Display = "Def", Value = 0 }, new { Display = "Solid", Value = 1 }, new { Display = "Dash", Value = 2 }, new { Display = "Ldash", Value = 3 }, new { Display = "Dot", Value = 4 } };
             // サブ・メイン変更
-            DataGridViewComboBoxColumn col_2 = (DataGridViewComboBoxColumn)this.dataGridView1.Columns["Sub"];
-            col_2.DisplayMember = "Display";
-            col_2.ValueMember = "Value";
+            DataGridViewComboBoxColumn subColumn = (DataGridViewComboBoxColumn)this.dataGridView1.Columns["Sub"];
+            subColumn.DisplayMember = "Display";
+            subColumn.ValueMember = "Value";
             // Sub values are 0 None, 1 Sub and 2 Main. The value 2 is the one that gets the
             // highlight.
-            col_2.DataSource = new[] { new { Display = "None", Value = 0 }, new { Display = "Sub", Value = 1 }, new { Display = "Main", Value = 2 } };
+            subColumn.DataSource = new[] { new { Display = "None", Value = 0 }, new { Display = "Sub", Value = 1 }, new { Display = "Main", Value = 2 } };
         }
 
 
@@ -285,8 +285,8 @@ namespace S1Plot {
                 // Rows are deleted from the highest index down. Each removal shifts only the rows
                 // below it, so the lower indices still waiting in the list stay valid. Example:
                 // with rows 1 and 3 selected, row 3 goes first and row 1 is still row 1.
-                foreach (int rate in distinctList) {
-                    DelFile(rate);
+                foreach (int rowIndex in distinctList) {
+                    DelFile(rowIndex);
                 }
                 // Any edit still open is ended so that the cell editor does not show a value left
                 // over from before the batch.
@@ -312,8 +312,8 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach(int rate in distinctList) {
-                    froot.RestorFname(rate);
+                foreach(int rowIndex in distinctList) {
+                    froot.RestorFname(rowIndex);
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
@@ -354,22 +354,22 @@ namespace S1Plot {
                 }
                 if(dataGridView1.Columns[e.ColumnIndex].Name == "Sub") {
                     // combboxの値が取得できる
-                    object newcheck = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    object newValue = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                     // The combo columns use the Value member of their data source, so the cell
                     // holds an int (0 to 2 for Sub), and casting it directly is valid.
-                    froot.ChangeSubState(e.RowIndex, (int)newcheck);
+                    froot.ChangeSubState(e.RowIndex, (int)newValue);
                     return;
                 }
                 if(dataGridView1.Columns[e.ColumnIndex].Name == "Width") {
                     // combboxの値が取得できる
-                    object newcheck = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                    froot.ChangeSubWidth(e.RowIndex, (int)newcheck);
+                    object newValue = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    froot.ChangeSubWidth(e.RowIndex, (int)newValue);
                     return;
                 }
                 if(dataGridView1.Columns[e.ColumnIndex].Name == "Style") {
                     // combboxの値が取得できる
-                    object newcheck = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                    froot.ChangeSubStyle(e.RowIndex, (int)newcheck);
+                    object newValue = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    froot.ChangeSubStyle(e.RowIndex, (int)newValue);
                     return;
                 }
                 if (dataGridView1.Columns[e.ColumnIndex].Name == "Fname") {
@@ -436,7 +436,7 @@ namespace S1Plot {
         /* 並べ替えの後に行番号を振り直し、新しい並び順を渡す */
         private void dataGridView1_Sorted(object sender, EventArgs e) {
             if (this.dataGridView1.Rows.Count > 0) {
-                List<int> order = new System.Collections.Generic.List<int>();
+                List<int> order = new List<int>();
                 int j = 1;
                 foreach(DataGridViewRow row in this.dataGridView1.Rows) {
                     // Before this loop, each header still holds the row's 1-based number from
@@ -485,17 +485,17 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
+                foreach (int rowIndex in distinctList) {
                     // Setting the cell value fires CellValueChanged, which passes the new style to
                     // the root. The same applies to every style and width handler below.
-                    dataGridView1.Rows[rate].Cells["Style"].Value = (object)0;
+                    dataGridView1.Rows[rowIndex].Cells["Style"].Value = 0;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = (object)0;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = 0;
             }
         }
 
@@ -508,15 +508,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Style"].Value = (object)1;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Style"].Value = 1;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = (object)1;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = 1;
             }
         }
 
@@ -529,15 +529,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Style"].Value = (object)2;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Style"].Value = 2;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = (object)2;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = 2;
             }
         }
 
@@ -550,15 +550,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Style"].Value = (object)3;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Style"].Value = 3;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = (object)3;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = 3;
             }
         }
 
@@ -571,15 +571,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Style"].Value = (object)4;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Style"].Value = 4;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = (object)4;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Style"].Value = 4;
             }
         }
         
@@ -593,15 +593,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)1;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 1;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)1;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 1;
             }
         }
 
@@ -614,15 +614,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)2;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 2;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)2;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 2;
             }
         }
 
@@ -635,15 +635,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)3;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 3;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)3;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 3;
             }
         }
 
@@ -656,15 +656,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)4;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 4;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)4;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 4;
             }
         }
 
@@ -677,15 +677,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)5;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 5;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)5;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 5;
             }
         }
 
@@ -698,15 +698,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)6;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 6;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)6;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 6;
             }
         }
 
@@ -719,15 +719,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)7;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 7;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)7;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 7;
             }
         }
 
@@ -740,15 +740,15 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)8;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 8;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)8;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 8;
             }
         }
 
@@ -761,26 +761,26 @@ namespace S1Plot {
                 List<int> distinctList = indexList.Distinct().ToList();
                 distinctList.Sort();
                 distinctList.Reverse();
-                foreach (int rate in distinctList) {
-                    dataGridView1.Rows[rate].Cells["Width"].Value = (object)0;
+                foreach (int rowIndex in distinctList) {
+                    dataGridView1.Rows[rowIndex].Cells["Width"].Value = 0;
                 }
                 if (dataGridView1.IsCurrentCellInEditMode) {
                     dataGridView1.EndEdit();
                 }
                 froot.EnablePlot();
             } else {
-                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = (object)0;
+                dataGridView1.Rows[mouse_rclickrow].Cells["Width"].Value = 0;
             }
         }
         
         /* 透明度変更の関数群 */
         private void colorDepthCToolStripMenuItem_Click(object sender, EventArgs e) {
             // Input Dialogを渡して値を取得する
-            int hoge;
+            int depth;
             // A non-integer entry or a cancelled dialog fails TryParse, and then nothing changes.
-            if (Int32.TryParse(InputDialog.Show("Input color depth value (Integer)", "Color depth"), out hoge)) {
+            if (Int32.TryParse(InputDialog.Show("Input color depth value (Integer)", "Color depth"), out depth)) {
                 // The range 0 to 100 inclusive matches the one CellParsing enforces.
-                if(hoge <= 100 & 0 <= hoge) {
+                if(depth <= 100 & 0 <= depth) {
                     // 列選択されているか調べる
                     if (selectColJdge()) {
                         froot.DisablePlot();
@@ -790,19 +790,19 @@ namespace S1Plot {
                         List<int> distinctList = indexList.Distinct().ToList();
                         distinctList.Sort();
                         distinctList.Reverse();
-                        foreach (int rate in distinctList) {
-                            // The Depth column has no branch in CellValueChanged, so the root is
-                            // updated directly before the cell is set.
-                            froot.Set_SubAlph(rate,hoge);
-                            dataGridView1.Rows[rate].Cells["Depth"].Value = hoge;
+                        foreach (int rowIndex in distinctList) {
+                            // The root is updated directly before the cell is set, so the Depth
+                            // branch in CellValueChanged finds the value already held.
+                            froot.Set_SubAlph(rowIndex,depth);
+                            dataGridView1.Rows[rowIndex].Cells["Depth"].Value = depth;
                         }
                         if (dataGridView1.IsCurrentCellInEditMode) {
                             dataGridView1.EndEdit();
                         }
                         froot.EnablePlot();
                     } else {
-                        froot.Set_SubAlph(mouse_rclickrow,hoge);
-                        dataGridView1.Rows[mouse_rclickrow].Cells["Depth"].Value = hoge;
+                        froot.Set_SubAlph(mouse_rclickrow,depth);
+                        dataGridView1.Rows[mouse_rclickrow].Cells["Depth"].Value = depth;
                     }
                 }
             }
