@@ -223,7 +223,7 @@ namespace S1Plot
         /// Adds a derived signal from a formula string. CalcCount, Get_CalcName and Get_CalcFormula
         /// read the derived signals back by index.
         /// </summary>
-        public bool Add_Calc(string fomur) { return this.froot.MAdd_Calc(fomur); }
+        public bool Add_Calc(string formula) { return this.froot.MAdd_Calc(formula); }
         public string Get_CalcFormula(int index) { return this.froot.MGet_CalcFormula(index); }
         public string Get_CalcName(int index) { return this.froot.MGet_CalcName(index); }
         /// <summary>

@@ -639,8 +639,8 @@ namespace S1Plot {
         /* 計算線 */
         List<USignal> Calcs() { return main == null ? new List<USignal>() : main.Signals.Where(s => s.Formula != null).ToList(); }
         public int MGet_CalcCount() { return Calcs().Count; }
-        public bool MAdd_Calc(string fomur) {
-            if (main == null || !AddCalc(main, fomur)) return false;
+        public bool MAdd_Calc(string formula) {
+            if (main == null || !AddCalc(main, formula)) return false;
             RefreshPlot();
             return true;
         }

@@ -113,7 +113,7 @@ namespace S1Plot {
         int YMinorGridWidth { get; set; }
         int CalcCount { get; }
         bool Del_Calc(int index);
-        bool Add_Calc(string fomur);
+        bool Add_Calc(string formula);
         string Get_CalcFormula(int index);
         string Get_CalcName(int index);
         bool Del_Calc(string name);
